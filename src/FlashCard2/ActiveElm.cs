@@ -1,0 +1,72 @@
+using System;
+
+
+using System.Windows.Forms;
+using System.Xml.Serialization;
+
+
+namespace FlashCard2
+{
+	/// <summary>
+	/// Summary description for ActiveElm.
+	/// </summary>
+	public class ActiveElm
+	{
+			private TextBox tb;
+			private string clipboardtext="";
+			private string selected="";
+			public ActiveElm()
+			{
+				
+			}
+				public TextBox getActive()
+				{
+					return tb;
+				}
+				public void setActive(TextBox tb)
+				{
+					this.tb=tb;
+				
+				}
+				public void setSelectedText(String selected)
+				{
+					this.selected=selected;
+				}
+				public string getSelectedText()
+				{
+				
+				return selected;
+				
+				}
+				public void paste()
+				{
+				 try
+				 {
+				 TextBox tmptb=getActive();
+				string tmptxt= tmptb.Text;
+				int loc=tmptb.SelectionStart;
+				string localtmp = OpenNETCF.WinAPI.Core.GetClipboardText();
+				
+				
+				string txt=tmptxt.Insert(loc,localtmp);
+				tmptb.Text=txt;
+				
+				}catch
+						{
+			MessageBox.Show("Sorry you can not paste here.","Clipboard Error",MessageBoxButtons.OK,MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+		}
+				}
+				
+				public string getClipboard()
+				{
+					return clipboardtext;
+				}
+				
+				public void setClipboard(string clipboardtext)
+				{
+					this.clipboardtext=clipboardtext;
+				}
+				
+			
+	}
+}
