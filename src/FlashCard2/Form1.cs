@@ -312,6 +312,7 @@ namespace FlashCard2
 			this.toolBar1.Buttons.Add(this.btNext);
 			this.toolBar1.Buttons.Add(this.btStartOver);
 			this.toolBar1.ButtonClick += new System.Windows.Forms.ToolBarButtonClickEventHandler(this.toolBar1_ButtonClick);
+			this.toolBar1.Dock = System.Windows.Forms.DockStyle.Bottom;
 			// 
 			// toolBarButton1
 			// 
