@@ -384,6 +384,7 @@ namespace FlashCard2
 			this.Text = "FlashCard 101";
 			this.Resize += new System.EventHandler(this.Form1_Resize);
 			this.GotFocus += new System.EventHandler(this.Form1_GotFocus);
+			this.Activated += new System.EventHandler(this.Form1_GotFocus);
 			this.Load += new System.EventHandler(this.Form1_Load);
 
 		}
