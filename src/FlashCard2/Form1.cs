@@ -351,7 +351,7 @@ namespace FlashCard2
 			// 
 			// openFileDialog1
 			// 
-			this.openFileDialog1.Filter = "Accepted files (*.fc1,*.txt,*.xm,*.hc)|*.txt,*.xml,*.hc,*.fc1, | All Files (*.*)|" +
+			this.openFileDialog1.Filter = "Accepted files (*.fc1,*.txt,*.xml,*.hc)|*.txt;*.xml;*.hc;*.fc1| All Files (*.*)|" +
 				"*.*";
 			// 
 			// saveFileDialog1
