@@ -248,8 +248,8 @@ namespace FlashCard2
 			int cnt = root[0].ChildNodes.Count;
 			if (clsDemo.getDemo())
 			{
-				// In demo mode the size is set to 3 and only the first three children are read.
-				nC.setCardsSize(3);  
+				// In demo mode only the first three children are read, so the size is at most 3.
+				nC.setCardsSize(Math.Min(cnt, 3));
 			}
 			else
 			{
