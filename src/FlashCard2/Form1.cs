@@ -1041,9 +1041,9 @@ namespace FlashCard2
 			toolBar1.Buttons[1].Enabled = true;
 			isCheckingQuiz = false;
 			isReTesting = true;
-			returnFromResults();
 			cardCounter = 0;
 			fcr = dao.populateRetest();
+			returnFromResults();
 			btPrevious.ImageIndex = 0;
 		}
 	}
