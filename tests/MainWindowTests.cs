@@ -194,6 +194,19 @@ public class MainWindowTests
 	}
 
 	[Fact]
+	[Trait("Screen", "both")]
+	public void WindowHoldsTheWholeCardForTheScreen()
+	{
+		using (Form1 f = Ui.Open(TwoCards()))
+		{
+			Assert.Equal(Ui.Landscape ? new System.Drawing.Size(326, 244) : new System.Drawing.Size(246, 325), f.Size);
+			float count = Ui.Landscape ? FlashConstants.CC_LAND_COORDS_X : FlashConstants.CC_PORT_COORDS_X;
+			Assert.True(count + 20 <= f.ClientSize.Width, "the card count shows");
+			Assert.True(Ui.Get<CheckBox>(f, "cboIsCorrect").Right <= f.ClientSize.Width, "the whole \"was wrong\" box shows");
+		}
+	}
+
+	[Fact]
 	public void ClearCardsEmptiesDeckAndResetsMenus()
 	{
 		using (Form1 f = Ui.Open(TwoCards()))

@@ -398,9 +398,16 @@ namespace FlashCard2
 		private void Form1_Load(object sender, System.EventArgs e)
 		{
 			// Setting the size raises Resize, which redraws before fc is created. determineScreen
-			// skips the card text while fc is null.
-			this.Width = 246;
-			this.Height = 325;
+			// skips the card text while fc is null. A landscape screen gets the landscape card's size.
+			if(Screen.PrimaryScreen.Bounds.Width > Screen.PrimaryScreen.Bounds.Height)
+			{
+				this.Width = 326;
+				this.Height = 244;
+			}else
+			{
+				this.Width = 246;
+				this.Height = 325;
+			}
 			dao = new DAO();
 			fc = new FlashCard();
 		}
