@@ -87,6 +87,33 @@ static class Ui
 		return f;
 	}
 
+	/// <summary>
+	/// File > Open Cards itself, with the file's name typed into the dialog and Open pressed.
+	/// </summary>
+	public static void OpenCards(Form1 f, string path)
+	{
+		using (Timer t = new Timer())
+		{
+			t.Interval = 100;
+			t.Tick += delegate
+			{
+				Form d = Application.OpenForms.Cast<Form>().LastOrDefault(x => x != f);
+				if (d == null)
+					return;
+				t.Stop();
+				All(d).OfType<ComboBox>().First(c => c.Text == "").Text = path;
+				All(d).OfType<Button>().First(b => b.Text == "Open").PerformClick();
+			};
+			t.Start();
+			Click(f, "mnuOpen");
+		}
+	}
+
+	static System.Collections.Generic.IEnumerable<Control> All(Control c)
+	{
+		return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
+	}
+
 	public static string Deck(string name, string text)
 	{
 		string dir = Path.Combine(Path.GetTempPath(), "flashcard-tests");

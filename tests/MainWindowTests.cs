@@ -122,6 +122,23 @@ public class MainWindowTests
 			Ui.Shows(f, "Question 3", "Q3", 3);
 			Ui.Press(f, 3);
 			Ui.Shows(f, "Question 1", "Q1", 3);
+			Assert.True(f.fc.getCard("2").isResponse(), "passing Q3 in the re-test records it on Q3, not on Q2");
+
+			// Previous on the results returns to the whole deck, all of it reachable again.
+			Ui.Click(f, "mnuResults");
+			Ui.Press(f, 1);
+			Ui.Press(f, 3);
+			Ui.Press(f, 3);
+			Ui.Shows(f, "Question 3", "Q3", 3);
+
+			// A deck opened during a re-test shows its own cards.
+			Ui.Get<CheckBox>(f, "cboIsCorrect").Checked = true;
+			Ui.Press(f, 3);
+			Ui.Click(f, "mnuResults");
+			Ui.Click(f, "mnuRetest");
+			Ui.Shows(f, "Question 3", "Q3", 3);
+			Ui.OpenCards(f, Ui.Deck("two.txt", "#What is 2+2?##Four\nCapital of France?\nParis\n"));
+			Ui.Shows(f, "Question 1", "What is 2+2?", 2);
 		}
 	}
 

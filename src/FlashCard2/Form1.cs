@@ -607,6 +607,8 @@ namespace FlashCard2
 		{
 			Card c=null;
 			c = fc.getCard(cardCounter.ToString());
+			if(fcr != null && isReTesting)
+				c = fcr.getCard(cardCounter.ToString());
 			if(direction == NEXT)
 			{
 				handleResponse(c);
@@ -635,7 +637,7 @@ namespace FlashCard2
 			}
 			// While re-testing, the counter must also fit the smaller retest set, since setUpText
 			// reads from fcr then.
-			if(fcr != null)
+			if(fcr != null && isReTesting)
 			{
 				if(cardCounter >= fcr.getCardsSize() || cardCounter <  0)
 				{
@@ -729,6 +731,7 @@ namespace FlashCard2
 					fc = dao.populateCards(fileName);
 				}
 				cardCounter = 0;
+				resetDisabled();
 				determineScreen(true);
 				releaseDisabled();
 			}
@@ -1019,6 +1022,7 @@ namespace FlashCard2
 		isCheckingQuiz = false;
 		isReTesting = false;
 		mnuRetest.Enabled = false;
+		mnuRetest.Checked = false;
 		returnFromResults();
 		if(isRandom)
 			toolBar1.Buttons[1].Enabled = false;
@@ -1084,6 +1088,7 @@ namespace FlashCard2
 		mnuRetest.Enabled = false;
 		mnuRetest.Checked = false;
 		isCheckingQuiz = false;
+		isReTesting = false;
 		mnuClearResults.Enabled = false;
 		mnuRandom.Enabled = false;
 	}

@@ -22,7 +22,6 @@ namespace OpenNETCF.WinAPI
 			base.WndProc (ref m);
 			if(AfterIconMessageEvent != null)
 				AfterIconMessageEvent(ref m);
-			base.WndProc (ref m);
 		}
 	}
 }
