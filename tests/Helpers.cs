@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -82,6 +83,7 @@ static class Ui
 		Form1 f = Shown();
 		f.fc = deck;
 		Set(f, "cardCounter", 0);
+		Call(f, "resetDisabled");
 		Call(f, "determineScreen", true);
 		Call(f, "releaseDisabled");
 		return f;
@@ -109,7 +111,7 @@ static class Ui
 		}
 	}
 
-	static System.Collections.Generic.IEnumerable<Control> All(Control c)
+	static IEnumerable<Control> All(Control c)
 	{
 		return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
 	}

@@ -6,9 +6,14 @@ using Xunit;
 
 public class MainWindowTests
 {
+	static string TwoCardsFile()
+	{
+		return Ui.Deck("two.txt", "#What is 2+2?##Four\nCapital of France?\nParis\n");
+	}
+
 	static FlashCard TwoCards()
 	{
-		return new DAO().populateTxtCards(Ui.Deck("two.txt", "#What is 2+2?##Four\nCapital of France?\nParis\n"));
+		return new DAO().populateTxtCards(TwoCardsFile());
 	}
 
 	static FlashCard ThreeCards()
@@ -137,7 +142,7 @@ public class MainWindowTests
 			Ui.Click(f, "mnuResults");
 			Ui.Click(f, "mnuRetest");
 			Ui.Shows(f, "Question 3", "Q3", 3);
-			Ui.OpenCards(f, Ui.Deck("two.txt", "#What is 2+2?##Four\nCapital of France?\nParis\n"));
+			Ui.OpenCards(f, TwoCardsFile());
 			Ui.Shows(f, "Question 1", "What is 2+2?", 2);
 		}
 	}
