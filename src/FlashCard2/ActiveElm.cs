@@ -42,14 +42,8 @@ namespace FlashCard2
 				{
 				 try
 				 {
-				 TextBox tmptb=getActive();
-				string tmptxt= tmptb.Text;
-				int loc=tmptb.SelectionStart;
-				string localtmp = OpenNETCF.WinAPI.Core.GetClipboardText();
-				
-				
-				string txt=tmptxt.Insert(loc,localtmp);
-				tmptb.Text=txt;
+				 TextBox active=getActive();
+				active.Text=active.Text.Insert(active.SelectionStart,OpenNETCF.WinAPI.Core.GetClipboardText());
 				
 				}catch
 						{

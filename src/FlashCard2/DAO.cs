@@ -38,7 +38,6 @@ namespace FlashCard2
 		  for (int i=0; i<nC.getCardsSize();i++)
 		  {
 		    Card card = nC.getCard(i.ToString());
-				string ans = card.getQuestion();
 				if (!card.isResponse())
 				{ 
 				  rC.setCards(cnt.ToString(),card);
@@ -56,8 +55,7 @@ namespace FlashCard2
 		{
 			FlashCard nC = FlashCard.instance(false);
 
-			XmlTextWriter textWriter = null;
-			textWriter = new XmlTextWriter (filePath,System.Text.Encoding.UTF8);
+			XmlTextWriter textWriter = new XmlTextWriter (filePath,System.Text.Encoding.UTF8);
 			try 
 			{
 				textWriter.Formatting = System.Xml.Formatting.Indented;

@@ -23,8 +23,7 @@ namespace FlashCard2
 			{
 				if(myEnumerator.Key.Equals(cardNumber))
 				{
-					Card c=(Card)myEnumerator.Value;
-					card=c;
+					card=(Card)myEnumerator.Value;
 					break;
 				}
 			}

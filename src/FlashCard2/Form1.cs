@@ -482,8 +482,7 @@ namespace FlashCard2
 #region Change Screen
 	private string changeScreen(int degrees)
 	{
-		string retVal = sm.ChangeMode(degrees);
-		return retVal;
+		return sm.ChangeMode(degrees);
 	}
 #endregion
 
@@ -562,14 +561,11 @@ namespace FlashCard2
 	/// </summary>
 	private int setUpRandomCount()
 	{
-		int retVal = 0;
 		System.Random r = new System.Random();
 		int max = fc.getCardsSize();
-		int min = 0;
-		retVal = r.Next(min, max);
+		int retVal = r.Next(0, max);
 		Card c = fc.getCard(retVal + "");
-		bool isPrevious = c.isRandomShown();
-		if(!isPrevious)
+		if(!c.isRandomShown())
 		{
 			c.setRandomShown(true);
 			cardCounter = retVal;
@@ -605,8 +601,7 @@ namespace FlashCard2
 			MessageBox.Show("You are using a demo and there is a four card limit.", "Demo", MessageBoxButtons.OK,MessageBoxIcon.Asterisk,MessageBoxDefaultButton.Button1);
 		}else
 		{
-			Card c=null;
-			c = fc.getCard(cardCounter.ToString());
+			Card c = fc.getCard(cardCounter.ToString());
 			if(fcr != null && isReTesting)
 				c = fcr.getCard(cardCounter.ToString());
 			if(direction == NEXT)
@@ -967,10 +962,7 @@ namespace FlashCard2
 					Utils.setImage(card.getImg().getQPath(), ref pbMain);
 				}
 			}
-			if(FlashConstants.SCREEN_MODE == FlashConstants.LANDSCAPE)
-				Utils.writeToScreen(s2, cardTitle, ref pbMain, Utils.getFontSize(), fc.getCardsSize(), FlashConstants.SCREEN_MODE);
-			else
-				Utils.writeToScreen(s2, cardTitle, ref pbMain, Utils.getFontSize(), fc.getCardsSize(), FlashConstants.SCREEN_MODE);
+			Utils.writeToScreen(s2, cardTitle, ref pbMain, Utils.getFontSize(), fc.getCardsSize(), FlashConstants.SCREEN_MODE);
 		}catch
 		{
 		}
