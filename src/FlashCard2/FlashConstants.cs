@@ -22,7 +22,7 @@ namespace FlashCard2
 		public const int FONT_SIZE_10=10;
 		public const int FONT_SIZE_9 =9;
 		public const int FONT_SIZE_8 =8;
-		public const int FONT_SIZE_6 =7;
+		public const int FONT_SIZE_7 =7;
 		public const int FONT_SIZE_11=11;
 		public const int FONT_SIZE_12=12;
 	

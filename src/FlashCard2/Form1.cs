@@ -827,12 +827,12 @@ namespace FlashCard2
 		isCheckingQuiz = true;
 		returnFromResults();
 		btPrevious.ImageIndex = 4;
-		toolBar1.Buttons[1].Enabled = true;
+		btPrevious.Enabled = true;
 	}
 
 	/// <summary>
-	/// Random mode disables the Previous button (toolbar index 1), since stepping back has no
-	/// meaning for random picks.
+	/// Random mode disables the Previous button, since stepping back has no meaning for random
+	/// picks.
 	/// </summary>
 	private void checkRandom()
 	{
@@ -842,13 +842,13 @@ namespace FlashCard2
 			isRandom = false;
 			if(fc.getCardsSize() > 0)
 			{
-				toolBar1.Buttons[1].Enabled = true;
+				btPrevious.Enabled = true;
 			}
 		}else
 		{
 			mnuRandom.Checked = true;
 			isRandom = true;
-			toolBar1.Buttons[1].Enabled = false;
+			btPrevious.Enabled = false;
 		}
 	}
 	private void mnuRandom_Click(object sender, System.EventArgs e)
@@ -865,7 +865,7 @@ namespace FlashCard2
 		mnuBig.Checked = false;
 		mnuBiggest.Checked = false;
 		// Font sizes in points run from 7 (Smallest) to 12 (Biggest). Normal is 10.
-		Utils.setFontSize(10);
+		Utils.setFontSize(FlashConstants.FONT_SIZE_10);
 		determineScreen();
 	}
 
@@ -877,7 +877,7 @@ namespace FlashCard2
 		mnuSmallest.Checked = false;
 		mnuBig.Checked = false;
 		mnuBiggest.Checked = false;
-		Utils.setFontSize(9);
+		Utils.setFontSize(FlashConstants.FONT_SIZE_9);
 		determineScreen();
 	}
 
@@ -889,7 +889,7 @@ namespace FlashCard2
 		mnuSmallest.Checked = false;
 		mnuBig.Checked = false;
 		mnuBiggest.Checked = false;
-		Utils.setFontSize(8);
+		Utils.setFontSize(FlashConstants.FONT_SIZE_8);
 		determineScreen();
 	}
 
@@ -901,7 +901,7 @@ namespace FlashCard2
 		mnuSmallest.Checked = true;
 		mnuBig.Checked = false;
 		mnuBiggest.Checked = false;
-		Utils.setFontSize(7);
+		Utils.setFontSize(FlashConstants.FONT_SIZE_7);
 		determineScreen();
 	}
 		
@@ -913,7 +913,7 @@ namespace FlashCard2
 		mnuSmaller.Checked = false;
 		mnuBig.Checked = true;
 		mnuBiggest.Checked = false;
-		Utils.setFontSize(11);
+		Utils.setFontSize(FlashConstants.FONT_SIZE_11);
 		determineScreen();
 	}
 
@@ -925,7 +925,7 @@ namespace FlashCard2
 		mnuSmaller.Checked = false;
 		mnuBig.Checked = false;
 		mnuBiggest.Checked = true;
-		Utils.setFontSize(12);
+		Utils.setFontSize(FlashConstants.FONT_SIZE_12);
 		determineScreen();
 	}
 
@@ -1002,7 +1002,7 @@ namespace FlashCard2
 		}
 		if(isRandom)
 		{
-			toolBar1.Buttons[1].Enabled = false;
+			btPrevious.Enabled = false;
 		}
 	}
 	/// <summary>
@@ -1017,7 +1017,7 @@ namespace FlashCard2
 		mnuRetest.Checked = false;
 		returnFromResults();
 		if(isRandom)
-			toolBar1.Buttons[1].Enabled = false;
+			btPrevious.Enabled = false;
 	}
 	/// <summary>
 	/// Turning retest on switches off random and resets the counter to 0, because the retest set is
@@ -1034,14 +1034,14 @@ namespace FlashCard2
 			
 			mnuRandom.Enabled = true;
 			mnuRandom.Checked = false;
-			toolBar1.Buttons[1].Enabled = true;
+			btPrevious.Enabled = true;
 		}else
 		{
 			mnuRetest.Checked = true;
 			mnuRandom.Enabled = false;
 			mnuRandom.Checked = false;
 			isRandom = false;
-			toolBar1.Buttons[1].Enabled = true;
+			btPrevious.Enabled = true;
 			isCheckingQuiz = false;
 			isReTesting = true;
 			cardCounter = 0;
