@@ -7,13 +7,13 @@ using Xunit;
 public class EditFormTests
 {
 	/// <summary>
-	/// The editor on a deck of one card, opened on store key cardCount.
+	/// The editor on a deck of one card, opened on store key cardIndex.
 	/// </summary>
-	static EditForm Editing(string question, string answer, int cardCount = 0, bool isNew = false)
+	static EditForm Editing(string question, string answer, int cardIndex = 0, bool isNew = false)
 	{
 		FlashCard.instance(true);
 		new DAO().createNewCard(answer, question);
-		EditForm ef = new EditForm(cardCount, isNew);
+		EditForm ef = new EditForm(cardIndex, isNew);
 		ef.Show();
 		return ef;
 	}

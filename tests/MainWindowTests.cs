@@ -26,7 +26,7 @@ public class MainWindowTests
 	/// </summary>
 	static void MarkFirstAndLastWrong(Form1 f)
 	{
-		CheckBox wrong = Ui.Get<CheckBox>(f, "cboIsCorrect");
+		CheckBox wrong = Ui.Get<CheckBox>(f, "cboWasWrong");
 		wrong.Checked = true;
 		Ui.Press(f, 3);
 		Ui.Press(f, 3);
@@ -47,7 +47,7 @@ public class MainWindowTests
 			PictureBox pb = Ui.Get<PictureBox>(f, "pbMain");
 			Assert.NotNull(pb.Image);
 			Assert.True(f.Controls.GetChildIndex(pb) > f.Controls.GetChildIndex(tb), "the card lies behind the toolbar");
-			Assert.Equal("was wrong", Ui.Get<CheckBox>(f, "cboIsCorrect").Text);
+			Assert.Equal("was wrong", Ui.Get<CheckBox>(f, "cboWasWrong").Text);
 		}
 	}
 
@@ -118,7 +118,7 @@ public class MainWindowTests
 		{
 			MarkFirstAndLastWrong(f);
 			// Marked wrong again, on to card 2, which was answered right.
-			Ui.Get<CheckBox>(f, "cboIsCorrect").Checked = true;
+			Ui.Get<CheckBox>(f, "cboWasWrong").Checked = true;
 			Ui.Press(f, 3);
 			Ui.Click(f, "mnuResults");
 			Ui.Click(f, "mnuRetest");
@@ -137,7 +137,7 @@ public class MainWindowTests
 			Ui.Shows(f, "Question 3", "Q3", 3);
 
 			// A deck opened during a re-test shows its own cards.
-			Ui.Get<CheckBox>(f, "cboIsCorrect").Checked = true;
+			Ui.Get<CheckBox>(f, "cboWasWrong").Checked = true;
 			Ui.Press(f, 3);
 			Ui.Click(f, "mnuResults");
 			Ui.Click(f, "mnuRetest");
@@ -224,7 +224,7 @@ public class MainWindowTests
 			Assert.Equal(Ui.Landscape ? new System.Drawing.Size(326, 244) : new System.Drawing.Size(246, 325), f.Size);
 			float count = Ui.Landscape ? FlashConstants.CC_LAND_COORDS_X : FlashConstants.CC_PORT_COORDS_X;
 			Assert.True(count + 20 <= f.ClientSize.Width, "the card count shows");
-			Assert.True(Ui.Get<CheckBox>(f, "cboIsCorrect").Right <= f.ClientSize.Width, "the whole \"was wrong\" box shows");
+			Assert.True(Ui.Get<CheckBox>(f, "cboWasWrong").Right <= f.ClientSize.Width, "the whole \"was wrong\" box shows");
 		}
 	}
 
@@ -238,7 +238,7 @@ public class MainWindowTests
 			Assert.False(Ui.Get<ToolBarButton>(f, "btNext").Enabled);
 			Assert.False(Ui.Get<MenuItem>(f, "mnuSave").Enabled);
 			Assert.False(Ui.Get<MenuItem>(f, "mnuClear").Enabled);
-			Assert.False(Ui.Get<CheckBox>(f, "cboIsCorrect").Visible);
+			Assert.False(Ui.Get<CheckBox>(f, "cboWasWrong").Visible);
 		}
 	}
 

@@ -8,7 +8,7 @@ namespace FlashCard2
 	public class Card
 	{
 		private string question,answer;
-		private bool response=true,wasAnswerd=false;
+		private bool response=true,wasAnswered=false;
 		private int cardNumber;
 		private Images img;
 		private bool randomShown=false;
@@ -23,11 +23,11 @@ namespace FlashCard2
 	    }
 		public void setWasAnswered(Boolean wa)
 		{
-		wasAnswerd=wa;
+		wasAnswered=wa;
 		}
 		public Boolean getWasAnswered()
 		{
-		return wasAnswerd;
+		return wasAnswered;
 		}
 		public Boolean isRandomShown()
 		{

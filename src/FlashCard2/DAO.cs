@@ -26,8 +26,8 @@ namespace FlashCard2
 		}
 
 		/// <summary>
-		/// Copies the cards not yet answered into a new retest set and renumbers their keys from
-		/// "0". Example: if only cards "1" and "4" are unanswered, they become "0" and "1", and the
+		/// Copies the cards marked wrong into a new retest set and renumbers their keys from "0".
+		/// Example: if only cards "1" and "4" are marked wrong, they become "0" and "1", and the
 		/// size is 2.
 		/// </summary>
 		public FlashCardRetest populateRetest()
@@ -125,7 +125,7 @@ namespace FlashCard2
 				{
 					while((line=file.ReadLine()) != null) 
 					{ 
-						Card Card = new Card();
+						Card card = new Card();
 						Images img = new Images();
 
 						// In demo mode, reading stops once three cards (indexes 0 to 2) are
@@ -134,7 +134,7 @@ namespace FlashCard2
 						{
 							break;
 						}
-						Card.setCardNumber(cardCounter+1);
+						card.setCardNumber(cardCounter+1);
 						img.setAPath("");
 						img.setQPath("");
 						if (line.StartsWith("#"))
@@ -153,22 +153,22 @@ namespace FlashCard2
 							{
 								if (arr[0] != null && !arr[0].Equals(""))
 								{
-									Card.setQuestion(arr[0]);
+									card.setQuestion(arr[0]);
 								}
 								else
 								{
-									Card.setQuestion("");
+									card.setQuestion("");
 								}
 								if (arr.Length > 1 && arr[1] != null && !arr[1].Equals(""))
 								{
-									Card.setAnswer(arr[1]);
+									card.setAnswer(arr[1]);
 								}
 								else
 								{
-									Card.setAnswer("");
+									card.setAnswer("");
 								}
-								Card.setImg(img);
-								nC.setCards(cardCounter.ToString(),Card);
+								card.setImg(img);
+								nC.setCards(cardCounter.ToString(),card);
 								cardCounter++;
 							}
 						}
@@ -176,25 +176,25 @@ namespace FlashCard2
 						{
 							if (line != null && !line.Equals(""))
 							{
-								Card.setQuestion(line);
+								card.setQuestion(line);
 							}
 							else
 							{
-								Card.setQuestion("");
+								card.setQuestion("");
 							}
 							// The next line is always taken as the answer. At end of file it is
 							// null and the answer becomes empty.
 							line=file.ReadLine();
 							if (line != null && !line.Equals(""))
 							{
-								Card.setAnswer(line);
+								card.setAnswer(line);
 							}			
 							else
 							{
-								Card.setAnswer("");
+								card.setAnswer("");
 							}
-							Card.setImg(img);
-							nC.setCards(cardCounter.ToString(),Card);
+							card.setImg(img);
+							nC.setCards(cardCounter.ToString(),card);
 							cardCounter++;
 						}
 					}
@@ -260,13 +260,13 @@ namespace FlashCard2
 				{
 					break;
 				}
-				Card Card = new Card();
+				Card card = new Card();
 				Images img = new Images();
 
 				rootNode = root[0].ChildNodes[i];
 				// Attributes are read by position, not by name. Int16.Parse throws if the number
 				// is not numeric.
-				Card.setCardNumber (Int16.Parse(rootNode.Attributes[0].InnerText));
+				card.setCardNumber (Int16.Parse(rootNode.Attributes[0].InnerText));
 				if (!rootNode.Attributes[1].InnerText.Equals(""))
 				{
 					img.setAPath(rootNode.Attributes[1].InnerText);
@@ -290,27 +290,27 @@ namespace FlashCard2
 					{
 						if (attData != null && !attData.Equals(""))
 						{
-							Card.setQuestion(attData);
+							card.setQuestion(attData);
 						}
 						else
 						{
-							Card.setQuestion("");
+							card.setQuestion("");
 						}
 					}
 					else if (rootNode.ChildNodes[j].Name.Equals("Answer"))
 					{
 						if (attData != null && !attData.Equals(""))
 						{
-							Card.setAnswer(attData);
+							card.setAnswer(attData);
 						}	
 						else
 						{
-							Card.setAnswer("");
+							card.setAnswer("");
 						}
 					}
 				}
-				Card.setImg(img);
-				nC.setCards(i.ToString(),Card);
+				card.setImg(img);
+				nC.setCards(i.ToString(),card);
 			}
 			return nC;
 		}

@@ -39,19 +39,19 @@ namespace FlashCard2
 	  protected System.Windows.Forms.TextBox txtEditQ;
     protected System.Windows.Forms.TextBox txtEditA;
 	  private int whatMode=PORTRAIT;	
-    private int cardCount=1;
+    private int cardIndex=1;
     private bool isNew=false;
     private System.Windows.Forms.ToolBarButton tbbCreateNew;
 		private string resLandBase="FlashCard3._0.base.bmp";
 		private string resPortBase="FlashCard3._0.baseP.bmp";
 		
 		/// <summary>
-		/// cardCount is the store key of the card to edit.
+		/// cardIndex is the store key of the card to edit.
 		/// </summary>
-		public EditForm(int cardCount, bool isNew)
+		public EditForm(int cardIndex, bool isNew)
 		{
 		  this.isNew=isNew;
-		  this.cardCount = cardCount;
+		  this.cardIndex = cardIndex;
 			InitializeComponent();
 		  ae = new ActiveElm();		 
 			sm = new ScreenOrientation.ScreenMode();
@@ -107,7 +107,7 @@ namespace FlashCard2
       // mnucnxtPaste
       // 
       this.mnucnxtPaste.Text = "Paste";
-      this.mnucnxtPaste.Click += new System.EventHandler(this.menuItem6_Click);
+      this.mnucnxtPaste.Click += new System.EventHandler(this.mnucnxtPaste_Click);
       // 
       // mnuSelectAll
       // 
@@ -216,7 +216,7 @@ namespace FlashCard2
 				// If the lookup fails, card stays null, and saveCard later shows its error instead
 				// of saving.
 				try{
-					card = nC.getCard(cardCount.ToString());
+					card = nC.getCard(cardIndex.ToString());
 					txtEditA.Text = card.getAnswer();
 					txtEditQ.Text = card.getQuestion();
 				}
@@ -292,7 +292,7 @@ namespace FlashCard2
       dao.createNewCard(txtEditA.Text,txtEditQ.Text);
       txtEditQ.Text="";
       txtEditA.Text="";
-      cardCount++;
+      cardIndex++;
     }
 
     private void clearField()
@@ -342,7 +342,7 @@ namespace FlashCard2
 			}
 		}
 
-		private void menuItem6_Click(object sender, System.EventArgs e)
+		private void mnucnxtPaste_Click(object sender, System.EventArgs e)
 		{
 			try{
 				ae.paste();
@@ -444,8 +444,8 @@ namespace FlashCard2
 
 		private void drawMe(string res,int height,int width,int degrees)
 		{
-			PictureBox newLoc = Utils.drawMe(ref pictureBox1, res,height,width,degrees);
-			this.Controls.Add(newLoc);
+			PictureBox pb = Utils.drawMe(ref pictureBox1, res,height,width,degrees);
+			this.Controls.Add(pb);
 		}
 
 		/// <summary>

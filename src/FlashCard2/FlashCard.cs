@@ -34,7 +34,7 @@ namespace FlashCard2
 		{
 			wrong.Add(isWrong);
 		}
-		public void clearResuts()
+		public void clearResults()
 		{
 			correct.Clear();
 			wrong.Clear();

@@ -70,7 +70,7 @@ namespace FlashCard2
 		private System.Windows.Forms.MenuItem menuItem7;
 		private System.Windows.Forms.ToolBarButton btStartOver;
 		private System.Windows.Forms.MenuItem mnuClear;
-		private System.Windows.Forms.CheckBox cboIsCorrect;
+		private System.Windows.Forms.CheckBox cboWasWrong;
 		private System.Windows.Forms.MenuItem mnuClearResults;
 		private System.Windows.Forms.PictureBox pbMain;
 
@@ -137,7 +137,7 @@ namespace FlashCard2
 			this.openFileDialog1 = new System.Windows.Forms.OpenFileDialog();
 			this.saveFileDialog1 = new System.Windows.Forms.SaveFileDialog();
 			this.listBoxTally = new System.Windows.Forms.ListBox();
-			this.cboIsCorrect = new System.Windows.Forms.CheckBox();
+			this.cboWasWrong = new System.Windows.Forms.CheckBox();
 			// 
 			// mainMenu1
 			// 
@@ -365,17 +365,17 @@ namespace FlashCard2
 			this.listBoxTally.Size = new System.Drawing.Size(212, 212);
 			this.listBoxTally.Visible = false;
 			// 
-			// cboIsCorrect
+			// cboWasWrong
 			// 
-			this.cboIsCorrect.Location = new System.Drawing.Point(264, 280);
-			this.cboIsCorrect.Size = new System.Drawing.Size(88, 20);
-			this.cboIsCorrect.Text = "was wrong";
-			this.cboIsCorrect.Visible = false;
+			this.cboWasWrong.Location = new System.Drawing.Point(264, 280);
+			this.cboWasWrong.Size = new System.Drawing.Size(88, 20);
+			this.cboWasWrong.Text = "was wrong";
+			this.cboWasWrong.Visible = false;
 			// 
 			// Form1
 			// 
 			this.ClientSize = new System.Drawing.Size(490, 353);
-			this.Controls.Add(this.cboIsCorrect);
+			this.Controls.Add(this.cboWasWrong);
 			this.Controls.Add(this.listBoxTally);
 			this.Controls.Add(this.pbMain);
 			this.Controls.Add(this.toolBar1);
@@ -438,35 +438,35 @@ namespace FlashCard2
 	/// </summary>
 	private void setUpElms(int mode)
 	{
-		cboIsCorrect.BringToFront();
+		cboWasWrong.BringToFront();
 		if(!isCheckingQuiz)
 		{
 			listBoxTally.Visible = false;
 			if((fc != null && fc.getCardsSize() >0 ))
 			{
-				cboIsCorrect.Visible = true;
+				cboWasWrong.Visible = true;
 			}
 		}
 		listBoxTally.Left = 14;
 		listBoxTally.Top = 13;
 		if(mode == FlashConstants.LANDSCAPE)
 		{
-			cboIsCorrect.Top = 7;
-			cboIsCorrect.Left = 168;
+			cboWasWrong.Top = 7;
+			cboWasWrong.Left = 168;
 			listBoxTally.Width = 288;
 			listBoxTally.Height = 156;
 			
 		}else
 		{
-			cboIsCorrect.Top = 9;
+			cboWasWrong.Top = 9;
 			listBoxTally.Width = 212;
 			listBoxTally.Height = 212;
-			cboIsCorrect.Left = 142;
+			cboWasWrong.Left = 142;
 		}
 		if(isCheckingQuiz)
 		{
 			listBoxTally.Visible = true;
-			cboIsCorrect.Visible = false;
+			cboWasWrong.Visible = false;
 		}else
 		{
 			listBoxTally.Visible = false;
@@ -474,7 +474,7 @@ namespace FlashCard2
 
 		if(isReTesting)
 		{
-			cboIsCorrect.Visible = false;
+			cboWasWrong.Visible = false;
 		}
 		
 	}
@@ -975,7 +975,7 @@ namespace FlashCard2
 	private void handleResponse(Card card)
 	{
 		bool retVal = true;
-		if(cboIsCorrect.Checked)
+		if(cboWasWrong.Checked)
 		{
 			retVal = false;
 		}
@@ -988,7 +988,7 @@ namespace FlashCard2
 			else
 				fc.setWrong(retVal);
 		}
-		cboIsCorrect.Checked = false;
+		cboWasWrong.Checked = false;
 	}
 
 	private void mnuNewCard_Click(object sender, System.EventArgs e)
@@ -1065,7 +1065,7 @@ namespace FlashCard2
 	
 	private void resetDisabled()
 	{
-		cboIsCorrect.Visible = false;
+		cboWasWrong.Visible = false;
 		mnuFontSize.Enabled = false;
 		
 		btFlipCard.Enabled = false;
@@ -1087,7 +1087,7 @@ namespace FlashCard2
 
 	private void releaseDisabled()
 	{
-		cboIsCorrect.Visible = true;
+		cboWasWrong.Visible = true;
 		mnuFontSize.Enabled = true;
 		
 		btFlipCard.Enabled = true;
@@ -1108,7 +1108,7 @@ namespace FlashCard2
 		/// </summary>
 		private void mnuClearResults_Click(object sender, System.EventArgs e)
 		{
-			fc.clearResuts();
+			fc.clearResults();
 			isCheckingQuiz = false;
 			isReTesting = false;
 			mnuRetest.Enabled = false;
