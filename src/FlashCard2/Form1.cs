@@ -974,19 +974,19 @@ namespace FlashCard2
 	/// </summary>
 	private void handleResponse(Card card)
 	{
-		bool retVal = true;
+		bool isCorrect = true;
 		if(cboWasWrong.Checked)
 		{
-			retVal = false;
+			isCorrect = false;
 		}
 		if(card != null)
-			card.setResponse(retVal);
+			card.setResponse(isCorrect);
 		if(!isReTesting)
 		{
-			if(retVal)
-				fc.setCorrect(retVal);
+			if(isCorrect)
+				fc.setCorrect(isCorrect);
 			else
-				fc.setWrong(retVal);
+				fc.setWrong(isCorrect);
 		}
 		cboWasWrong.Checked = false;
 	}
